@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class updateMy_rank : MonoBehaviour {
+
+	public UILabel uilabel;
+
+	void Start () {
+		uilabel = gameObject.GetComponent<UILabel>();
+	}
+
+	void Update () {
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class updateMymap : MonoBehaviour {
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}
