@@ -35,7 +35,7 @@ public class chooseCar02 : MonoBehaviour {
 	public GameObject label_car_Price_back;
 	public GameObject car_label_price_update;
 	public GameObject[] car_models;
-	public int[] carPriceNew = new int[6]{0,10,20,40,80,150};
+	public int[] carPriceNew = new int[10]{0,10,20,40,80,150,300,600,1200,2400};
 	private bool has_bought=true;
 	
 	

@@ -12,7 +12,7 @@ public class game_achieve : MonoBehaviour {
 	
     public int currentPage = 1;
 	
-    public int totalPage = 10;
+    public int totalPage = 11;
 	
 	
 	public GameObject[] page1_sign_yes = new GameObject[3];

@@ -33,6 +33,7 @@ public class CarGhostRecord : MonoBehaviour
     public static void  saveCarGhostData ( string playerName , string playerID , int carID , int carSize , int mapID  ){
         string SaveFileName = Application.streamingAssetsPath + "/" + playerName + "_" + playerID + "_" + carID + "_" + carSize + "_" + mapID+"/carGhostData.dat";
         print("saveCarGhostData " + SaveFileName);
+        Directory.CreateDirectory(Path.GetDirectoryName(SaveFileName));
         FileStream fileStream = new FileStream(SaveFileName,FileMode.Create);
         BinaryFormatter binaryFormatter = new BinaryFormatter();
         binaryFormatter.Serialize(fileStream, carGhostDataList);
@@ -110,6 +111,7 @@ public class CarGhostRecord : MonoBehaviour
     public static void  saveCarGhostControlData ( string playerName , string playerID , int carID , int carSize , int mapID  ){
         string SaveFileName = Application.streamingAssetsPath + "/" + playerName + "_" + playerID + "_" + carID + "_" + carSize + "_" + mapID+"/carGhostControlData.dat";
         print("saveCarGhostControlData " + SaveFileName);
+        Directory.CreateDirectory(Path.GetDirectoryName(SaveFileName));
         FileStream fileStream = new FileStream(SaveFileName,FileMode.Create);
         BinaryFormatter binaryFormatter = new BinaryFormatter();
         binaryFormatter.Serialize(fileStream, carGhostControlDataList);
