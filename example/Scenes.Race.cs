@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static partial class Player
 {
-	// a loop with checkpoints every 30 (a lap counts from 60 on; the box at 60 sits on the jump)
+	// a loop with checkpoints every 30 (a lap counts from 60 on; the box at 60 sits on the jump), all facing the way to go
 	static void Race()
 	{
 		var sc = Obj("scene01_contrl", null, "sceneControl", typeof(scene01_control), typeof(AI_freeze)).GetComponent<scene01_control>();
@@ -23,8 +23,8 @@ public static partial class Player
 		sc.playerCar = new GameObject[10];
 		for (int n = 1; n <= 9; n++) sc.playerCar[n] = Car("playerCar" + n);
 		At(Obj("checkpoint_box0", null, null, typeof(test_box_collider_trigger)), 0, 0).GetComponent<test_box_collider_trigger>().check_lap_add = true;
-		At(Obj("checkpoint_box30", null, null, typeof(test_box_collider_trigger)), 0, 500, 90);
-		At(Obj("checkpoint_box60", null, null, typeof(test_box_collider_trigger)), 300, 250, 225, 8);
+		At(Obj("checkpoint_box30", null, null, typeof(test_box_collider_trigger)), 0, 500);
+		At(Obj("checkpoint_box60", null, null, typeof(test_box_collider_trigger)), 300, 250, 0, 8);
 		At(Obj("finish_line", null, null, typeof(finishTime_trigger)), 0, 2).GetComponent<finishTime_trigger>().AI_cars = sc.AI_car;
 		At(Obj("NO2_cube", null, null, typeof(cube_accelerate)), 0, 100);
 		At(Obj("AI_respawn_trigger", null, null, typeof(AI_respawnTime_trigger)), 300, 250);
