@@ -5,7 +5,15 @@ using Xunit;
 // The money jobs: garage, paid extras through the billing stand-in (unpaid unless a test says paid), coin shop, top-up.
 public class MoneyTests
 {
-	static void Click(string obj, params string[] methods) { foreach (var m in methods) Play.Do("click " + obj + " " + m); }
+	// a button; a payment it asks for is answered a second later
+	static void Click(string obj, params string[] methods)
+	{
+		foreach (var m in methods)
+		{
+			Play.Do("click " + obj + " " + m);
+			if (IAPTools.isNowBuying) Play.Do("wait 1");
+		}
+	}
 	static string[] Times(int n, string m) { return Enumerable.Repeat(m, n).ToArray(); }
 	static string Coins { get { return Play.Text("Label_money"); } }
 	static string Dialog { get { return Play.Text("need_money") + " " + Play.Text("need_coins"); } }
@@ -14,7 +22,6 @@ public class MoneyTests
 	// a new launch (no dialog open) and its gift (200 coins): the map screen on map 1, then the car screen on car 1
 	static void Menus(bool car = true)
 	{
-		totalALL.isDialogue_money = totalALL.isShopping = totalALL.isModifying = totalALL.is_introduce_car = false;
 		Play.Menu();
 		Play.Do("click Panel_title btn_startGame", "wait 0.1", "click Panel_Give_money btn_return");
 		for (int i = 0; i < 8 && chooseMap02.current_showMap > 1; i++) Click("Panel_chooseMap02", "lastMap_button");
@@ -68,9 +75,9 @@ public class MoneyTests
 	{
 		Menus();
 		Click("Panel_chooseCar", "Btn_go_to_modifying");
-		Play.Find("Panel_Car_modify").SendMessage("btn_Volume_add");	// before the frame that brings the answer
+		Play.Do("click Panel_Car_modify btn_Volume_add");
 		Assert.True(Play.Shown("Panel_buying"));
-		Play.Do("wait 0.1");
+		Play.Do("wait 1");
 		Assert.False(Play.Shown("Panel_buying"));
 		Click("Panel_Car_modify", "btn_danqi_modify_first");
 		Assert.Equal(Codes(7, 2), Phone.pay_codes);
@@ -172,11 +179,11 @@ public class MoneyTests
 		Click("Panel_DanQi_modify", "Button_no_modify");
 		Assert.False(Play.Shown("Panel_DanQi_modify") || Play.Shown("Button_airNum_up"));
 		Phone.billing_answer = "1";
-		Play.Do("click Panel_gameBtn Button_accel", "click Panel_DanQi_modify Button_yes_modify", "wait 0.1");
+		Play.Do("click Panel_gameBtn Button_accel", "click Panel_DanQi_modify Button_yes_modify", "wait 1");
 		Assert.True(Play.Shown("Button_airNum_up"));	// the capacity offer comes with the kit
 		Play.Do("click Panel_gameBtn Button_airNum_Up");
 		Assert.True(Play.Shown("Panel_DanQi_modify_02") && totalALL.GameState == 555);
-		Play.Do("click Panel_DanQi_modify_02 Button_yes_modify_airNum", "wait 0.1");
+		Play.Do("click Panel_DanQi_modify_02 Button_yes_modify_airNum", "wait 1");
 		Assert.False(Play.Shown("Panel_DanQi_modify_02") || Play.Shown("Button_airNum_up"));
 		Assert.Equal(1, totalALL.GameState);
 		Assert.Equal(Codes(8, 1).Concat(Codes(8, 2)), Phone.pay_codes);

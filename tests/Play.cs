@@ -16,6 +16,10 @@ public static class Play
 		if (!keepPrefs) folder = Directory.CreateTempSubdirectory("racing_test").FullName;
 		Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", Path.Combine(folder, "PlayerPrefs.txt"));
 		Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS", Path.Combine(folder, "StreamingAssets"));
+		// the statics a new process starts with, that an unfinished race or an open dialog would leave behind
+		totalALL.isDialogue_money = totalALL.isShopping = totalALL.isModifying = totalALL.is_introduce_car = false;
+		scene01_control.canCount_gameTime000 = pauseGameBtn.showFace = lastLap_tip.NeedShow = chooseMap02.show_face = false;
+		scene01_control.gameDuration = 0;
 		Phone.billing_answer = "0";
 		Phone.pay_codes.Clear();
 		Player.Boot();

@@ -8,11 +8,9 @@ public class RaceTests
 	static float Speed { get { return Vector3.Dot(Car.GetComponent<Rigidbody>().velocity, Car.transform.forward); } }
 	static RigidbodyConstraints AI { get { return Play.Find("AI_car1").GetComponent<Rigidbody>().constraints; } }
 
-	// a new launch (a race left unfinished leaves statics a new process would not have), map 1, car 1, the start (and GO)
+	// a new launch, map 1, car 1, the start (and GO)
 	static void Race(bool go = true, params string[] garage)
 	{
-		scene01_control.canCount_gameTime000 = pauseGameBtn.showFace = lastLap_tip.NeedShow = false;
-		scene01_control.gameDuration = 0;
 		Play.Menu();
 		Play.Do("click Panel_title btn_startGame", "wait 0.2", "click Panel_Give_money btn_return");
 		while (chooseMap02.current_showMap > 1) Play.Do("click Panel_chooseMap02 lastMap_button");
@@ -95,7 +93,7 @@ public class RaceTests
 		Assert.True(Play.Shown("Panel_DanQi_modify"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, Car.GetComponent<Rigidbody>().constraints);
 		Phone.billing_answer = "1";
-		Play.Do("click Panel_DanQi_modify Button_yes_modify", "wait 0.1");
+		Play.Do("click Panel_DanQi_modify Button_yes_modify", "wait 1");
 		Assert.False(Play.Shown("Panel_DanQi_modify"));
 		Assert.Equal("1", Play.Text("air_Num"));
 		Play.Do("click Panel_gameBtn Button_accel", "wait 0.1");

@@ -45,7 +45,10 @@ public class StartTests
 		iap.buyItem(0);
 		Assert.True(IAPTools.isNowBuying);
 		Assert.Single(Phone.pay_codes);
-		Play.Do("wait 0.1");
+		Play.Do("wait 0.5");
+		Assert.True(Play.Shown("Panel_buying"));
+		Play.Do("wait 0.6");
+		Assert.False(Play.Shown("Panel_buying"));
 		Assert.False(IAPTools.isNowBuying);
 		Assert.True(IAPTools.isReceiveCallBack);
 		Assert.False(IAPTools.isBuySuccessful);

@@ -1,5 +1,5 @@
 // Stand-in for the phone's Java side reached through AndroidJavaClass: the billing activity answers every payment
-// unpaid ("0") to the object and method it is given, as the phone's billing does on a refused payment; the ad activity
+// unpaid ("0"), a second later, to the object and method it is given, as the phone's billing does on a refused payment; the ad activity
 // keeps whether its banner is shown. No keys, no way around either.
 using System;
 using System.Collections.Generic;
@@ -29,7 +29,7 @@ namespace UnityEngine
 				case "DoMMBilling":
 					Phone.pay_codes.Add((string)args[0]);
 					string target = (string)args[args.Length - 2], method = (string)args[args.Length - 1], answer = Phone.billing_answer;
-					Host.later.Add(() => GameObject.Find(target)?.SendMessage(method, answer));
+					Host.later.Add(Tuple.Create(Time.time + 1, (Action)(() => GameObject.Find(target)?.SendMessage(method, answer))));	// after the phone's payment dialog
 					break;
 				case "startInitAdmob": Phone.ads_ready = true; break;
 				case "startSetAdmobVisible": Phone.banner_visible = (bool)args[0]; break;

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		internal static List<Tuple<Object, float>> destroyQueue = new List<Tuple<Object, float>>();
-		internal static List<Action> later = new List<Action>();
+		internal static List<Tuple<float, Action>> later = new List<Tuple<float, Action>>();
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static string pendingScene;
 		public static string loadedScene;
@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = frameTime;
 			Time.time += frameTime;
-			foreach (var a in later.ToList()) { later.Remove(a); a(); }
+			foreach (var a in later.Where(a => a.Item1 <= Time.time).ToList()) { later.Remove(a); a.Item2(); }
 			var live = StartPending();
 			foreach (var r in objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null && r.enabled).ToList())
 				r.Move(frameTime);
