@@ -217,11 +217,16 @@ public class RaceTests
 		Assert.Equal(Play.Find("bornPoint3").transform.position, Car.transform.position);
 		Assert.Equal("0:00:00 1/3 3", Play.Text("game_time") + " " + Play.Text("updateMyLap_label") + " " + Play.Text("startnb3"));
 		Assert.True(Play.Shown("startnb3") && !Play.Shown("pause_GameBtn"));
-		Play.Do("wait 5", "click Panel_gameBtn Button_menuPause", "click pause_GameBtn Button_back_to_MainMenu", "wait 0.1");
+		Play.Do("wait 5", "trigger stay checkpoint_box0 car", "trigger enter finish_line car");
+		Lap("car", 2);
+		Play.Do("trigger enter finish_line car");
+		Assert.True(lastLap_tip.NeedShow);	// the last lap's tip blinks, until the race is quit
+		Play.Do("click Panel_gameBtn Button_menuPause", "click pause_GameBtn Button_back_to_MainMenu", "wait 0.1");
 		Assert.True(Play.Shown("Panel_quitGameRace_Ask"));
 		Play.Do("click Panel_quitGameRace_Ask btn_yes_quitGameRace", "wait 0.2");
 		Assert.Equal("nullForSecne", Host.loadedScene);
 		Assert.True(Play.Shown("Panel_chooseMap02") && Play.Shown("camera_for_showCar") && !Play.Shown("mainCamera"));
+		Assert.False(lastLap_tip.NeedShow);
 		Play.NoErrors();
 	}
 

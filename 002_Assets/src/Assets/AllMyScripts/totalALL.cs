@@ -145,6 +145,7 @@ public class totalALL : MonoBehaviour {
 			Camera_NGUI.GetComponent<AudioListener>().enabled = true;
 			Camera_for_showCar.SetActive(true);
 			mainCamera.SetActive(false);
+			Panel_gameBtn.GetComponent<Car_btn_contrl>().resetParameter_04();		//退出比赛: 最后一圈提示不再闪
 			break;
 		case 102:
 			Panel_chooseCar.SetActiveRecursively(true);
