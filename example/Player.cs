@@ -82,7 +82,7 @@ public static partial class Player
 			case "bump": Host.Bump(Find(a[1]), Find(a[2])); break;
 			case "wait": Host.Run(F(a[1])); return;
 			case "screen": Console.WriteLine(Screen()); return;
-			case "prefs": PlayerPrefs.Save(); Console.WriteLine(System.IO.File.ReadAllText(Environment.GetEnvironmentVariable("UNITY_PREFS_FILE") ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "racing_game", "PlayerPrefs.txt"))); return;
+			case "prefs": PlayerPrefs.Save(); Console.WriteLine(System.IO.File.ReadAllText(Host.PrefsFile)); return;
 			case "quit": Host.quit = true; return;
 			default: Console.WriteLine("unknown command: " + a[0]); return;
 		}

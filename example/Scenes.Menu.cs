@@ -134,8 +134,7 @@ public static partial class Player
 		foreach (var a in new[] { Tuple.Create("Panel_chooseCar02", car), Tuple.Create("totalAll_obj", all), Tuple.Create("Camera_for_showCar", show),
 			Tuple.Create("Garvity_ScrollBar", gravity), Tuple.Create("Panel_gameAbout", about), Tuple.Create("Panel_gamePraise", praise),
 			Tuple.Create("Panel_achieve", ach) })
-			foreach (var b in Host.All.SelectMany(g => g.GetComponents(typeof(MonoBehaviour))))
-				if (b.GetType().GetField(a.Item1) != null) b.GetType().GetField(a.Item1).SetValue(b, a.Item2);
+			foreach (var g in Host.All) Put(g, a.Item1, a.Item2);
 	}
 
 	// a name field: NGUI sends its submit to CheckInput, which stars out forbidden words

@@ -38,6 +38,8 @@ namespace UnityEngine
 			PlayerPrefs.values = null;
 		}
 
+		public static string PrefsFile { get { return Settings.Path("UNITY_PREFS_FILE", "PlayerPrefs.txt"); } }
+
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
 		// what Application.LoadLevel does: every object not kept is destroyed, then the scene is built
@@ -219,7 +221,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static Dictionary<string, object> values;
-		static string file { get { return Settings.Path("UNITY_PREFS_FILE", "PlayerPrefs.txt"); } }
+		static string file { get { return Host.PrefsFile; } }
 
 		static Dictionary<string, object> All
 		{
