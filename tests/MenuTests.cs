@@ -7,21 +7,6 @@ public class MenuTests
 {
 	static void Click(string obj, params string[] methods) { foreach (var m in methods) Play.Do("click " + obj + " " + m); }
 
-	// the map screen after the launch gift, on map 1 (chooseMap02.current_showMap outlives a world)
-	static void MapScreen(bool keepPrefs = false)
-	{
-		Play.Menu(keepPrefs);
-		Play.Do("click Panel_title btn_startGame", "wait 0.1", "click Panel_Give_money btn_return");
-		while (chooseMap02.current_showMap > 1) Click("Panel_chooseMap02", "lastMap_button");
-	}
-
-	static void CarScreen(bool launch = true)
-	{
-		if (launch) MapScreen();
-		Click("Panel_chooseMap02", "chooseMap_button");
-		while (chooseCar02.current_showCar != 1) Click("Panel_chooseCar", "nextCar_button");
-	}
-
 	static void Shop(string pack) { Click("Panel_chooseMap02", "btn_go_shopping"); Click("Panel_shopping", pack); Click("Panel_chooseMap02", "btn_return_from_shopping"); }
 
 	[Fact]
@@ -36,7 +21,7 @@ public class MenuTests
 		Click("Panel_Give_money", "btn_return");
 		Assert.False(Play.Shown("Panel_Give_money"));
 		Assert.Equal("200", Play.Text("Label_money"));
-		MapScreen(keepPrefs: true);
+		Play.MapScreen(keepPrefs: true);
 		Assert.Equal("288", Play.Text("Label_money"));
 		Assert.Equal(288, PlayerPrefs.GetInt("your_money"));
 		Play.NoErrors();
@@ -45,7 +30,7 @@ public class MenuTests
 	[Fact]
 	public void Map_screen_browses_maps_1_to_6_then_13_14_by_arrows_and_swipes()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Assert.Equal("0 暂 无 暂无", Play.Text("Label_map_price") + " " + Play.Text("Label_bestTime_new") + " " + Play.Text("Label_worldRank_total"));
 		Assert.False(Play.Shown("left_btn") || Play.Shown("lock_total_02"));
 		var seen = Enumerable.Range(0, 8).Select(i => { Click("Panel_chooseMap02", "nextMap_button"); return chooseMap02.current_showMap; }).ToArray();
@@ -66,7 +51,7 @@ public class MenuTests
 	[Fact]
 	public void Buying_a_map_unlocks_it_and_too_few_coins_open_the_top_up_dialog()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Click("Panel_chooseMap02", "nextMap_button", "btn_buy_map");
 		Assert.False(Play.Shown("lock_total_02"));
 		Assert.Equal("150", Play.Text("Label_money"));
@@ -83,7 +68,7 @@ public class MenuTests
 	[Fact]
 	public void Choosing_an_owned_map_opens_the_car_screen_for_3_laps_and_a_locked_one_does_nothing()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Click("Panel_chooseMap02", "nextMap_button", "chooseMap_button");
 		Assert.False(Play.Shown("Panel_chooseCar"));
 		Click("Panel_chooseMap02", "lastMap_button", "chooseMap_button");
@@ -96,7 +81,8 @@ public class MenuTests
 	[Fact]
 	public void Car_screen_browses_the_9_cars_with_lock_price_owned_sign_and_introduction()
 	{
-		CarScreen();
+		Play.MapScreen();
+		Play.CarScreen();
 		Assert.True(Play.Shown("car_model_1") && Play.Shown("sign_haveCar") && !Play.Shown("car_lock"));
 		Click("Panel_chooseCar", "nextCar_button");
 		Assert.True(Play.Shown("car_model_2") && Play.Shown("car_lock") && !Play.Shown("car_model_1") && !Play.Shown("sign_haveCar"));
@@ -117,7 +103,8 @@ public class MenuTests
 	[Fact]
 	public void Buying_a_car_deducts_its_price_and_too_few_coins_open_the_top_up_dialog()
 	{
-		CarScreen();
+		Play.MapScreen();
+		Play.CarScreen();
 		Click("Panel_chooseCar", "nextCar_button", "buy_car");
 		Assert.Equal("380", Play.Text("Label_money"));
 		Assert.True(Play.Shown("suc_sign") && Play.Shown("sign_haveCar") && !Play.Shown("car_lock"));
@@ -137,7 +124,7 @@ public class MenuTests
 	[Fact]
 	public void Player_name_is_kept_with_each_forbidden_word_of_the_shipped_list_starred()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Play.Do("type Input_name_map 飞车小王");
 		Click("Panel_chooseMap02", "chooseMap_button");
 		Assert.Equal("飞车小王", PlayerPrefs.GetString("playerName_input"));
@@ -155,13 +142,13 @@ public class MenuTests
 	[Fact]
 	public void Settings_volume_effects_and_tilt_are_saved_and_shown_on_reopening()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Click("Panel_chooseMap02", "btn_gameSetup");
 		Click("Panel_gameSetup", "btn_soundVolume_02", "toggle_SpecialEffects");
 		Play.Find("Gravity_UIScrollBar").GetComponent<UIScrollBar>().scrollValue = 1;
 		Click("Panel_gameSetup", "btn_return");
 		Assert.False(Play.Shown("Panel_gameSetup"));
-		MapScreen(keepPrefs: true);
+		Play.MapScreen(keepPrefs: true);
 		Click("Panel_chooseMap02", "btn_gameSetup");
 		Assert.Equal("TTFFF", string.Concat(Enumerable.Range(1, 5).Select(i => Play.Shown("show_soundVolume_0" + i) ? "T" : "F")));
 		Assert.True(Play.Shown("show_specialEffect_off") && !Play.Shown("show_specialEffect_on"));
@@ -174,7 +161,7 @@ public class MenuTests
 	[Fact]
 	public void Title_leads_to_the_maps_and_back_and_help_about_praise_more_games_quit_work()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Click("Panel_chooseMap02", "return_button");
 		Assert.True(Play.Shown("Panel_title") && !Play.Shown("Panel_chooseMap02"));
 		Click("Panel_title", "btn_startGame");
@@ -206,7 +193,7 @@ public class MenuTests
 	[Fact]
 	public void Achievements_show_11_pages_with_each_earned_or_not_earned_sign()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Click("Panel_chooseMap02", "btn_about");
 		Click("Panel_about", "btn_return");
 		Click("Panel_chooseMap02", "btn_game_achieve");
@@ -225,7 +212,7 @@ public class MenuTests
 	[Fact]
 	public void Maps_13_and_14_are_raced_over_2_laps()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Shop("btn_buy_money_01");
 		foreach (int map in new[] { 13, 14 })
 		{
@@ -240,12 +227,12 @@ public class MenuTests
 	[Fact]
 	public void Owning_every_forward_map_earns_trip_all_place_and_purchases_survive_a_relaunch()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Shop("btn_buy_money_02");
 		for (int i = 0; i < 7; i++) Click("Panel_chooseMap02", "nextMap_button", "btn_buy_map");
 		Assert.Equal("8400", Play.Text("Label_money"));
 		Assert.Equal(1, PlayerPrefs.GetInt("trip_all_place"));
-		MapScreen(keepPrefs: true);
+		Play.MapScreen(keepPrefs: true);
 		for (int i = 0; i < 7; i++) { Click("Panel_chooseMap02", "nextMap_button"); Assert.False(Play.Shown("lock_total_02")); }
 		Play.NoErrors();
 	}
@@ -253,9 +240,9 @@ public class MenuTests
 	[Fact]
 	public void Buying_cars_earns_each_car_achievement_once_and_all_nine_earn_landOwener()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Shop("btn_buy_money_07");	// +90000
-		CarScreen(false);
+		Play.CarScreen();
 		for (int i = 0; i < 8; i++) Click("Panel_chooseCar", "nextCar_button", "buy_car");
 		foreach (var a in new[] { "cross_time", "city_manager_02", "new_car", "time_forward", "rich_boy", "friend_of_audi", "landOwener" })
 			Assert.Equal(1, PlayerPrefs.GetInt(a));
@@ -266,10 +253,10 @@ public class MenuTests
 	[Fact]
 	public void An_empty_name_keeps_the_last_one_across_a_relaunch()
 	{
-		MapScreen();
+		Play.MapScreen();
 		Play.Do("type Input_name_map 小王");
 		Click("Panel_chooseMap02", "chooseMap_button");
-		MapScreen(keepPrefs: true);
+		Play.MapScreen(keepPrefs: true);
 		Play.Do("type Input_name_map");
 		Click("Panel_chooseMap02", "chooseMap_button");
 		Assert.Equal("小王", totalALL.playerName_input);

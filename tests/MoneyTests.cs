@@ -22,11 +22,8 @@ public class MoneyTests
 	// a new launch (no dialog open) and its gift (200 coins): the map screen on map 1, then the car screen on car 1
 	static void Menus(bool car = true)
 	{
-		Play.Menu();
-		Play.Do("click Panel_title btn_startGame", "wait 0.1", "click Panel_Give_money btn_return");
-		for (int i = 0; i < 8 && chooseMap02.current_showMap > 1; i++) Click("Panel_chooseMap02", "lastMap_button");
-		if (car) Click("Panel_chooseMap02", "chooseMap_button");
-		for (int i = 0; i < 9 && car && chooseCar02.current_showCar != 1; i++) Click("Panel_chooseCar", "nextCar_button");
+		Play.MapScreen();
+		if (car) Play.CarScreen();
 	}
 
 	[Fact]

@@ -32,6 +32,21 @@ public static class Play
 		Do("tap", "wait 1");
 	}
 
+	// the title screen, then the launch gift taken: the map screen on map 1 (the map and car shown outlive a world)
+	public static void MapScreen(bool keepPrefs = false)
+	{
+		Menu(keepPrefs);
+		Do("click Panel_title btn_startGame", "wait 0.1", "click Panel_Give_money btn_return");
+		for (int i = 0; i < 8 && chooseMap02.current_showMap > 1; i++) Do("click Panel_chooseMap02 lastMap_button");
+	}
+
+	// from the map screen on an owned map to the car screen on car 1
+	public static void CarScreen()
+	{
+		Do("click Panel_chooseMap02 chooseMap_button");
+		for (int i = 0; i < 9 && chooseCar02.current_showCar != 1; i++) Do("click Panel_chooseCar nextCar_button");
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (var c in commands) Player.Do(c);

@@ -11,11 +11,8 @@ public class RaceTests
 	// a new launch, map 1, car 1, the start (and GO)
 	static void Race(bool go = true, params string[] garage)
 	{
-		Play.Menu();
-		Play.Do("click Panel_title btn_startGame", "wait 0.2", "click Panel_Give_money btn_return");
-		while (chooseMap02.current_showMap > 1) Play.Do("click Panel_chooseMap02 lastMap_button");
-		Play.Do("click Panel_chooseMap02 chooseMap_button", "wait 0.2");
-		while (chooseCar02.current_showCar != 1) Play.Do("click Panel_chooseCar nextCar_button");
+		Play.MapScreen();
+		Play.CarScreen();
 		Play.Do(garage);
 		Play.Do("click Panel_chooseCar chooseCar_Btn");
 		if (go) Play.Do("wait 6.5", "click Panel_gameBtn ButtonPress_throttle_Forward");
