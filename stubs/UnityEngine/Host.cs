@@ -76,9 +76,10 @@ namespace UnityEngine
 			Time.time += frameTime;
 			foreach (var a in later.Where(a => a.Item1 <= Time.time).ToList()) { later.Remove(a); a.Item2(); }
 			var live = StartPending();
+			void Call(string m) { foreach (var b in live.Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)) b.Call(m); }
 			foreach (var r in objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null && r.enabled).ToList())
 				r.Move(frameTime);
-			foreach (var b in live.Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)) b.Call("Update");
+			Call("Update");
 			tapped = false; swipe = 0;
 			foreach (var co in coroutines.ToList())
 			{
@@ -86,7 +87,7 @@ namespace UnityEngine
 				if (Time.time >= co.waitUntil) Step(co);
 			}
 			coroutines.RemoveAll(c => c.done);
-			foreach (var b in live.Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)) b.Call("LateUpdate");
+			Call("LateUpdate");
 			foreach (var d in destroyQueue.Where(d => d.Item2 <= Time.time).ToList())
 			{
 				destroyQueue.Remove(d);
