@@ -154,7 +154,9 @@ public class MenuTests
 		Assert.True(Play.Shown("show_specialEffect_off") && !Play.Shown("show_specialEffect_on"));
 		Assert.Equal(0.25f, AudioListener.volume);
 		Assert.Equal(1f, Play.Find("Gravity_UIScrollBar").GetComponent<UIScrollBar>().scrollValue, 3);
-		Click("Panel_gameSetup", "btn_return");
+		Click("Panel_chooseMap02", "btn_Return_gameSetup", "btn_gameHelp");	// the map screen's own return frees its buttons
+		Assert.True(Play.Shown("Panel_gameHelp") && !Play.Shown("Panel_gameSetup"));
+		Click("Panel_chooseMap02", "btn_Return_gameHelp");
 		Play.NoErrors();
 	}
 

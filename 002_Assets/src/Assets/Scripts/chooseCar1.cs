@@ -57,29 +57,29 @@ public class chooseCar1 : MonoBehaviour
 			PlayerPrefs.SetInt("your_money",0);
 			PlayerPrefs.SetInt("your_experience",0);
 			PlayerPrefs.Save();		
-		}
 		
 		
 		
-		PlayerPrefs.SetInt("Car" + 1,1);
-		for(int i=2;i<=Car_nb;i++)
-		{
-			PlayerPrefs.SetInt("Car" + i,0);
-		}
-		PlayerPrefs.SetInt("your_level",1);
-		PlayerPrefs.SetInt("your_money",0);
-		PlayerPrefs.SetInt("your_experience",0);
+			PlayerPrefs.SetInt("Car" + 1,1);
+			for(int i=2;i<=Car_nb;i++)
+			{
+				PlayerPrefs.SetInt("Car" + i,0);
+			}
+			PlayerPrefs.SetInt("your_level",1);
+			PlayerPrefs.SetInt("your_money",0);
+			PlayerPrefs.SetInt("your_experience",0);
 		
-		for(int i=1;i<=Car_nb;i++)
-		{
-			yourCar_has_Bought[i] = PlayerPrefs.GetInt("Car" + i);
-		}
+			for(int i=1;i<=Car_nb;i++)
+			{
+				yourCar_has_Bought[i] = PlayerPrefs.GetInt("Car" + i);
+			}
 		
-		your_level = PlayerPrefs.GetInt("your_level");
-		your_money = PlayerPrefs.GetInt("your_money");
-		your_experience = PlayerPrefs.GetInt("your_experience");
+			your_level = PlayerPrefs.GetInt("your_level");
+			your_money = PlayerPrefs.GetInt("your_money");
+			your_experience = PlayerPrefs.GetInt("your_experience");
 
-		your_money = 100;//测试的时候，设置玩家从拥有的金额为100
+			your_money = 100;//测试的时候，设置玩家从拥有的金额为100
+		}
 		
 		//检查车是否已经买了
 		check_has_bought(current_showCar);

@@ -614,6 +614,8 @@ public class chooseMap02 : MonoBehaviour
 		private void btn_Return_gameSetup(){
 		
 			if(totalALL.Show_only_one_scene==101){
+				total_second.is_showing_leftScreen=false;
+				show_face=false;
 				Input_name_map.GetComponent<UIInput>().enabled=true;
 				Input_name_map02.GetComponent<UIInput>().enabled=true;
 				Panel_gameSetup.SetActiveRecursively(false);
