@@ -128,7 +128,7 @@ public class ServerTests : IDisposable
 	{
 		Serve();
 		string[] names = { "阿飞", "Schumacher", "小明同学跑得很快", "b", "c", "d", "e" };
-		for (int i = 0; i < names.Length; i++) Post(names[i] + "|1:0" + i + ":50|0|" + i);
+		for (int i = 0; i < names.Length; i++) Post(names[i] + "|1:" + i + ":50|0|" + i);	// seconds of one digit, shown padded
 		Post("z|2:00:00|13|8");
 		OpenRanking();
 		Assert.True(Play.Shown("Panel_worldRanking") && Play.Shown("page01") && !Play.Shown("page02") && Play.Shown("Map_page01"));

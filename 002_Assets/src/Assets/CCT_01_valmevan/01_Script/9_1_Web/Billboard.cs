@@ -243,7 +243,7 @@ IEnumerator postPlayerRecord(string recordStr)
 		string[] value = str.Split (':');
 		if (value [1].Length < 2) {
 			value [1] = "0" + value [1];
-			return value [0] + value [1] + value [2];
+			return value [0] + ":" + value [1] + ":" + value [2];
 		} else {
 			return str;
 		}
