@@ -38,8 +38,7 @@ public class chooseMap02_old : MonoBehaviour {
 
 
 	public float decide_RotateSpeed_from_Screen_width () {
-		float	altRotateSpeed =  Screen.width * 1f / 480f * rotateSpeed_Map;
-		return	altRotateSpeed;
+		return	Screen.width * 1f / 480f * rotateSpeed_Map;
 	}
 
 	void  rotate_plane_maps () {

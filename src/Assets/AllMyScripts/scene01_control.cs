@@ -777,7 +777,7 @@ public class scene01_control : MonoBehaviour {
 			numb_position_04 = secondeValue;
 		}
 		else	{
-			numb_position_03 = (int)(secondeValue / 10);
+			numb_position_03 = secondeValue / 10;
 			numb_position_04 = secondeValue - numb_position_03 * 10;
 		}
 		
@@ -786,7 +786,7 @@ public class scene01_control : MonoBehaviour {
 			numb_position_06 = tailNumber;
 		}
 		else	{
-			numb_position_05 = (int)(tailNumber / 10);
+			numb_position_05 = tailNumber / 10;
 			numb_position_06 = tailNumber - numb_position_05 * 10;
 		}
 		

@@ -619,7 +619,7 @@ public class chooseMap02 : MonoBehaviour
 				Input_name_map.GetComponent<UIInput>().enabled=true;
 				Input_name_map02.GetComponent<UIInput>().enabled=true;
 				Panel_gameSetup.SetActiveRecursively(false);
-				totalALL.gravity_Rate=(float)(Gravity_UIScrollBar.GetComponent<UIScrollBar>().scrollValue*180+20)/100;
+				totalALL.gravity_Rate=(Gravity_UIScrollBar.GetComponent<UIScrollBar>().scrollValue*180+20)/100;
 				
 				PlayerPrefs.SetFloat("gravity_Rate",totalALL.gravity_Rate);
 				PlayerPrefs.SetInt("SpecialEffects",totalALL.SpecialEffects);

@@ -16,7 +16,7 @@ public class show_time_number_Control : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		uiTexture = (UITexture)gameObject.GetComponent<UITexture>();	
+		uiTexture = gameObject.GetComponent<UITexture>();	
 	}
 	
 	// Update is called once per frame

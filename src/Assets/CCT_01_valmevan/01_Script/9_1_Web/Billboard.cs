@@ -179,8 +179,7 @@ IEnumerator postPlayerRecord(string recordStr)
 	IEnumerator getNoticeFromWeb ()
 	{
 		isNoticeErr = false;
-		string getNoticeURL =NOTICE_URL;
-		WWW www = new WWW (getNoticeURL);                   
+		WWW www = new WWW (NOTICE_URL);                   
 		yield return www;
 		
 		if (www.error != null) {            
@@ -252,8 +251,7 @@ IEnumerator postPlayerRecord(string recordStr)
 	public string change_name_format (string str)
 	{
 		if (str.Length > 6) {
-			string Second_line = str.Substring (0, 6) + "...";
-			return Second_line;		
+			return str.Substring (0, 6) + "...";		
 		} else {
 			return str;
 		}		
