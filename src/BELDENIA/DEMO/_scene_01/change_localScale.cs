@@ -1,10 +1,9 @@
-using System;
 using UnityEngine;
 public class change_localScale : MonoBehaviour
 {
     private void Start()
     {
-        UnityEngine.Object.Destroy(this, 5f);
+        Destroy(this, 5f);
         switch (totalALL.Car_Volume[chooseCar02.current_showCar])
         {
             case 1:

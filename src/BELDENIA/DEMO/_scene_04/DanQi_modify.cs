@@ -16,15 +16,15 @@ public class DanQi_modify : MonoBehaviour
     }
     private void Update()
     {
-        if (DanQi_modify.isChanged_just_before)
+        if (isChanged_just_before)
         {
-            DanQi_modify.isChanged_just_before = false;
-            this.check_Screen();
+            isChanged_just_before = false;
+            check_Screen();
         }
-        if (DanQi_modify.isChanged_just_before_02)
+        if (isChanged_just_before_02)
         {
-            DanQi_modify.isChanged_just_before_02 = false;
-            this.check_Screen02();
+            isChanged_just_before_02 = false;
+            check_Screen02();
         }
     }
     private void check_Screen()

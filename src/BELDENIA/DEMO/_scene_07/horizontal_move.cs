@@ -8,6 +8,6 @@ public class horizontal_move : MonoBehaviour
     }
     private void Update()
     {
-        iTween.MoveBy(base.gameObject, speed, time);
+        iTween.MoveBy(gameObject, speed, time);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 public class trigger_destroy : MonoBehaviour
 {
@@ -8,9 +7,9 @@ public class trigger_destroy : MonoBehaviour
     }
     private void Update()
     {
-        if (base.transform.localPosition.x < -( 290 + Billboard.Notice_Length * 22 ))
+        if (transform.localPosition.x < -( 290 + Billboard.Notice_Length * 22 ))
         {
-            UnityEngine.Object.Destroy(this.obj_to_destroy);
+            Destroy(obj_to_destroy);
         }
     }
 }

@@ -5,7 +5,7 @@ public class update_Notice_text : MonoBehaviour
     public int show_use_type = 1;
     private void Start()
     {
-        uilabel = base.gameObject.GetComponent<UILabel>();
+        uilabel = gameObject.GetComponent<UILabel>();
     }
     private void Update()
     {
