@@ -25,16 +25,16 @@ public class updateMytime : MonoBehaviour {
 		string second_result;
 		string mseconds_result;
 		
-		int hour_count01 = 0;
+		int minute_count = 0;
 		int second_count = 0;
 		int gameDuration2 = (int)(gameDuration) ;
 		int mseconds_count = (int)(gameDuration * 100) - gameDuration2 * 100;
 		mseconds_count = (int)(mseconds_count * 0.6F);
 		
-		hour_count01 = gameDuration2 /60;
-		second_count = gameDuration2 - hour_count01 * 60;
+		minute_count = gameDuration2 /60;
+		second_count = gameDuration2 - minute_count * 60;
 		
-		first_result = string.Empty + hour_count01;
+		first_result = string.Empty + minute_count;
 		if (second_count < 10)
 		{
 			second_result = "0" + second_count;
@@ -59,24 +59,24 @@ public class updateMytime : MonoBehaviour {
 
 	void from_gameDuration_to_decide_numb (float gameDuration)
 	{
-		int hour_count01 = 0;
+		int minute_count = 0;
 		int second_count = 0;
 		int gameDuration2 = (int)(gameDuration) ;
 		int mseconds_count = (int)(gameDuration * 100) - gameDuration2 * 100;
 		mseconds_count = (int)(mseconds_count * 0.6F);
 		
-		hour_count01 = gameDuration2 /60;
-		second_count = gameDuration2 - hour_count01 * 60;
+		minute_count = gameDuration2 /60;
+		second_count = gameDuration2 - minute_count * 60;
 		
-		if (hour_count01 <= 9)
+		if (minute_count <= 9)
 		{
 			numb_position_01 = 0;
-			numb_position_02 = hour_count01;
+			numb_position_02 = minute_count;
 		}
 		else
 		{
-			numb_position_01 = hour_count01 / 10;
-			numb_position_02 = hour_count01 - numb_position_01 * 10;
+			numb_position_01 = minute_count / 10;
+			numb_position_02 = minute_count - numb_position_01 * 10;
 		}
 		
 		if (second_count <= 9)

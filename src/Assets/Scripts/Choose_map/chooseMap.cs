@@ -58,8 +58,8 @@ public class chooseMap : MonoBehaviour {
 	
 	
 	public void check_has_open(int current_showMap){
-		foreach (GameObject ss in Map_models) {
-			ss.SetActiveRecursively(false);
+		foreach (GameObject map_model in Map_models) {
+			map_model.SetActiveRecursively(false);
 		}
 		Map_models[current_showMap - 1] .SetActiveRecursively(true);
 		change_MapLabel(current_showMap);

@@ -200,8 +200,8 @@ IEnumerator postPlayerRecord(string recordStr)
 	{
 		yield return new WaitForSeconds (2f);
 		
-		GameObject fadeControl_obj = GameObject.FindWithTag ("ALL_game_SOUND");
-		totalALL total_ALL = fadeControl_obj.GetComponent<totalALL> ();
+		GameObject obj = GameObject.FindWithTag ("ALL_game_SOUND");
+		totalALL total_ALL = obj.GetComponent<totalALL> ();
 		total_ALL.Instantiate_Notice ();
 	}
 	
