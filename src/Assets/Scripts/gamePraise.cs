@@ -59,19 +59,19 @@ public class gamePraise : MonoBehaviour
 		
 		switch(IAPTools.quDaoID)
 		{
-		case 0://抓取一个开发者相关的网站
+		case IAPTools.QD_MM://抓取一个开发者相关的网站
 			Application.OpenURL("http://mm.10086.cn/android/info/233109.html");
 			break;
-		case 1:
+		case IAPTools.QD_HUAWEI:
 			Application.OpenURL("http://www.gamestudio.example/rxkb_hw.html");
 			break;
-		case 2:
+		case IAPTools.QD_BAIDU:
 			break;
-		case 3:
+		case IAPTools.QD_QIHU360:
 			break;
-		case 4:
+		case IAPTools.QD_TELCOM:
 			break;
-		case 5:
+		case IAPTools.QD_UNICOM:
 			break;
 		default:
 			Application.OpenURL("http://mm.10086.cn/android/info/233109.html");

@@ -132,7 +132,7 @@ public class chooseCar02 : MonoBehaviour {
 	
 	
 	//car_introduce---------------
-	public GameObject[] introduec_page = new GameObject[9]; 
+	public GameObject[] introduec_page = new GameObject[totalALL.Car_nb]; 
 	
 	public void Btn_go_to_introduce(){
 		

@@ -243,22 +243,22 @@ public class chooseMap02 : MonoBehaviour
 		
 		switch(IAPTools.quDaoID)
 		{
-		case 0:
+		case IAPTools.QD_MM:
         	Application.OpenURL("http://mm.10086.cn/");
 		break;
-		case 1:
+		case IAPTools.QD_HUAWEI:
         	Application.OpenURL("http://app.vmall.com/");
 		break;
-		case 2:
+		case IAPTools.QD_BAIDU:
         	
 		break;
-		case 3:
+		case IAPTools.QD_QIHU360:
 		
 		break;
-		case 4:
+		case IAPTools.QD_TELCOM:
 		
 		break;
-		case 5:
+		case IAPTools.QD_UNICOM:
 		
 		break;
 		default:
