@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The menu jobs of scene_firstOK01, played from the splash through the start's commands.
+// The menus of scene_firstOK01, played from the splash through the start's commands.
 public class MenuTests
 {
 	static void Click(string obj, params string[] methods) { foreach (var m in methods) Play.Do("click " + obj + " " + m); }

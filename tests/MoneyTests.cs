@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The money jobs: garage, paid extras through the billing stand-in (unpaid unless a test says paid), coin shop, top-up.
+// Money: garage, paid extras through the billing stand-in (unpaid unless a test says paid), coin shop, top-up.
 public class MoneyTests
 {
 	// a button; a payment it asks for is answered a second later

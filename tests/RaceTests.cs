@@ -259,7 +259,7 @@ public class RaceTests
 		Play.NoErrors();
 	}
 
-	// the rules behind the jobs
+	// the rules a race rests on
 	[Fact]
 	public void A_lap_counts_only_after_every_checkpoint_in_order()
 	{
