@@ -136,6 +136,8 @@ public class MenuTests
 			Click("Panel_chooseMap02", "chooseMap_button");
 			Assert.Equal("小*王", PlayerPrefs.GetString("playerName_input"));
 		}
+		Play.Do("type Input_name_map fuck小shit王");
+		Assert.Equal("*小*王", Play.Find("Input_name_map").GetComponent<UIInput>().text);
 		Play.NoErrors();
 	}
 
@@ -181,6 +183,7 @@ public class MenuTests
 		Assert.Equal("400", Play.Text("Label_money"));
 		Click("Panel_chooseMap02", "btn_praise");
 		Click("Panel_praise", "btn_yes_return");
+		Assert.True(Play.Find("Input_name_map").GetComponent<UIInput>().enabled && Play.Find("Input_name_map02").GetComponent<UIInput>().enabled);
 		Click("Panel_chooseMap02", "btn_more_Games");
 		Assert.Equal("900", Play.Text("Label_money"));
 		Assert.Equal(new[] { "http://www.gamestudio.example/rxkb_hw.html", "http://app.vmall.com/" }, Host.openedUrls);
@@ -235,6 +238,7 @@ public class MenuTests
 		Assert.Equal("8400", Play.Text("Label_money"));
 		Assert.Equal(1, PlayerPrefs.GetInt("trip_all_place"));
 		Play.MapScreen(keepPrefs: true);
+		Assert.Equal("8488", Play.Text("Label_money"));	// the 500 bonus was saved too; the gift adds 88
 		for (int i = 0; i < 7; i++) { Click("Panel_chooseMap02", "nextMap_button"); Assert.False(Play.Shown("lock_total_02")); }
 		Play.NoErrors();
 	}

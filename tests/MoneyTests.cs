@@ -86,7 +86,7 @@ public class MoneyTests
 		Assert.Equal(5, PlayerPrefs.GetInt("Car_Volume1"));
 		Click("Panel_Car_modify", Times(5, "btn_Volume_minus"));
 		Assert.True(Play.Shown("level_Volume1") && !Play.Shown("level_Volume2"));
-		Click("Panel_Car_modify", "btn_Volume_add", "btn_danqi_modify_first");
+		Click("Panel_Car_modify", "btn_danqi_modify_first", "btn_danqi_modify_first", "btn_Volume_add");	// the kit at size 1, once
 		Assert.Equal(10, Phone.pay_codes.Count);	// none past the limits
 		Assert.True(Play.Shown("sign_Of_has_modify_danqi") && !Play.Shown("Btn_danqi_modify") && !Play.Shown("modify_price"));
 		Assert.Equal("200 2 1", Coins + " " + PlayerPrefs.GetInt("Car_Volume1") + " " + PlayerPrefs.GetInt("Car_NO21"));

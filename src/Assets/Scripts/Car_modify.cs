@@ -607,7 +607,7 @@ public class Car_modify : MonoBehaviour {
 			return;
 		}
 		
-		if (totalALL.Car_Volume[chooseCar02.current_showCar] == 1)
+		if (totalALL.Car_NO2[chooseCar02.current_showCar] == 1)
 		{
 			return;
 		}

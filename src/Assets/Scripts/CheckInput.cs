@@ -25,7 +25,7 @@ public class CheckInput : MonoBehaviour {
 		for(int i = 0;i<forbidenKeys.Length;i++){
 			if(forbidenKeys[i].Trim().Length > 0 && msg.Contains(forbidenKeys[i].Trim())){
 				print("find forbiden Word");
-				return (msg.Replace(forbidenKeys[i].Trim(),"*"));
+				msg = msg.Replace(forbidenKeys[i].Trim(),"*");
 			}
 		}
 		return msg;

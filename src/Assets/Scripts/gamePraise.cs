@@ -43,6 +43,7 @@ public class gamePraise : MonoBehaviour
 		
 		//启动输入组建
 		Input_name_map.GetComponent<UIInput>().enabled = true;
+		Input_name_map02.GetComponent<UIInput>().enabled = true;
 		
 		Panel_gamePraise.SetActiveRecursively(false);//退出赠予游戏面板
 		

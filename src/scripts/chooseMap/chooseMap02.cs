@@ -74,8 +74,8 @@ public class chooseMap02 : MonoBehaviour
 			totalALL.your_money=totalALL.your_money-totalALL.Map_price[current_showMap];
 			totalALL.Map_has_Bought[current_showMap]=1;
 			PlayerPrefs.SetInt("Map_has_Bought"+current_showMap,1);
-			PlayerPrefs.SetInt("your_money",totalALL.your_money);
 			check_for_trip_all_place();
+			PlayerPrefs.SetInt("your_money",totalALL.your_money);
 			PlayerPrefs.Save();
 			Check_has_open(current_showMap);
 		}
