@@ -84,6 +84,13 @@ public class ServerTests : IDisposable
 		Assert.Equal((CarGhostConst.CAR_GHOST_ACT_N2O, 1.5f), (c.carControlAct, c.controlTime));
 		CarGhostRecord.readCarGhostData("nobody", "7", 2, 3, 4);
 		Assert.Same(d, CarGhostRecord.carGhostDataList.Single());
+		string torn = Path.Combine(Application.streamingAssetsPath, "torn_7_2_3_4");
+		Directory.CreateDirectory(torn);
+		File.WriteAllText(Path.Combine(torn, "carGhostData.dat"), "torn");
+		File.WriteAllText(Path.Combine(torn, "carGhostControlData.dat"), "torn");
+		Assert.ThrowsAny<Exception>(() => CarGhostRecord.readCarGhostData("torn", "7", 2, 3, 4));
+		Assert.ThrowsAny<Exception>(() => CarGhostRecord.readCarGhostControlData("torn", "7", 2, 3, 4));
+		Assert.DoesNotContain(new DirectoryInfo("/proc/self/fd").GetFileSystemInfos(), f => (f.LinkTarget ?? "").StartsWith(torn));	// closed
 
 		rec.postCarGhostData("阿飞", "7", 2, 3, 4, "http://ranking.example");
 		rec.postCarGhostControlData("阿飞", "7", 2, 3, 4, "http://ranking.example");

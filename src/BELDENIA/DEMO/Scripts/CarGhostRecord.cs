@@ -82,11 +82,12 @@ public class CarGhostRecord : MonoBehaviour
 		
         if (File.Exists(SaveFileName))
         {
-            FileStream fileStream = new FileStream(SaveFileName, FileMode.Open,FileAccess.Read,FileShare.Read );
-            BinaryFormatter binaryFormatter = new BinaryFormatter();
-            binaryFormatter.Binder = new GhostDataBinder();
-            carGhostDataList = binaryFormatter.Deserialize(fileStream) as List<CarGhostData>;
-            fileStream.Close();
+            using (FileStream fileStream = new FileStream(SaveFileName, FileMode.Open,FileAccess.Read,FileShare.Read ))
+            {
+                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new GhostDataBinder();
+                carGhostDataList = binaryFormatter.Deserialize(fileStream) as List<CarGhostData>;
+            }
         }
     }
     static IEnumerator  requestCarGhostData ( string playerName , string playerID , int carID , int carSize , int mapID , string url  ){
@@ -101,6 +102,7 @@ public class CarGhostRecord : MonoBehaviour
         {
             string filePath = Application.streamingAssetsPath + "/" + playerName + "_" + playerID + "_" + carID + "_" + carSize + "_" + mapID+"/carGhostData.dat";
             byte[] carGhostData = www.bytes;
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             File.WriteAllBytes(filePath, carGhostData);
         }
     }
@@ -155,11 +157,12 @@ public class CarGhostRecord : MonoBehaviour
         print("readCarGhostControlData "+ SaveFileName);
         if (File.Exists(SaveFileName))
         {
-            FileStream fileStream = new FileStream(SaveFileName, FileMode.Open,FileAccess.Read,FileShare.Read );
-            BinaryFormatter binaryFormatter = new BinaryFormatter();
-            binaryFormatter.Binder = new GhostDataBinder();
-            carGhostControlDataList = binaryFormatter.Deserialize(fileStream) as List<CarGhostControlData>;
-            fileStream.Close();
+            using (FileStream fileStream = new FileStream(SaveFileName, FileMode.Open,FileAccess.Read,FileShare.Read ))
+            {
+                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new GhostDataBinder();
+                carGhostControlDataList = binaryFormatter.Deserialize(fileStream) as List<CarGhostControlData>;
+            }
         }
     }
     static IEnumerator  requestCarGhostControlData ( string playerName , string playerID , int carID , int carSize , int mapID , string url  ){
@@ -174,6 +177,7 @@ public class CarGhostRecord : MonoBehaviour
         {
             string filePath = Application.streamingAssetsPath + "/" + playerName + "_" + playerID + "_" + carID + "_" + carSize + "_" + mapID+"/carGhostControlData.dat";
             byte[] carGhostControlData = www.bytes;
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             File.WriteAllBytes(filePath, carGhostControlData);
         }
     }
