@@ -79,6 +79,9 @@ public class RaceTests
 		Race(true, "click Panel_chooseCar Btn_go_to_modifying", "click Panel_Car_modify Btn_MaxSpeed_level_Up", "click Panel_chooseCar btn_return_from_modifying");
 		Play.Do("wait 8");
 		Assert.Equal(27.5, Speed, 2);
+		Car.GetComponent<Rigidbody>().velocity += Vector3.up * -5;	// off a drop: what gravity gives is kept
+		Play.Do("wait 0.1");
+		Assert.Equal(-5, Car.GetComponent<Rigidbody>().velocity.y, 2);
 		Play.NoErrors();
 	}
 

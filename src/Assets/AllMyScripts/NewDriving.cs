@@ -63,7 +63,7 @@ public class NewDriving : MonoBehaviour {
 		speed = Mathf.MoveTowards (speed, target, rate * Time.deltaTime);
 
 		transform.Rotate (0, Input.acceleration.x * totalALL.gravity_Rate * turn_speed * Mathf.Clamp (speed / 10, -1, 1) * Time.deltaTime, 0);
-		car_rigidbody.velocity = transform.forward * speed;
+		car_rigidbody.velocity = transform.forward * speed + transform.up * Vector3.Dot (car_rigidbody.velocity, transform.up);	//gravity keeps its pull
 		motor_sound.pitch = 0.6f + Mathf.Abs (speed) / top;
 	}
 
